@@ -16,6 +16,8 @@ namespace norleRix
     [BepInDependency(LethalLib.Plugin.ModGUID, BepInDependency.DependencyFlags.HardDependency)]
     public partial class fentariaClass : BaseUnityPlugin
     {
+        public static fentariaClass instance;
+
         void Awake()
         {
             instance = this;
