@@ -22,9 +22,9 @@ namespace norleRix
         {
             instance = this;
             //AssetBundle
-            var Path = Assembly.GetExecutingAssembly().Location;
-            string AssemblyLocation = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Path), $"norlerix");
-            AssetBundle bundle = UnityEngine.AssetBundle.LoadFromFile(AssemblyLocation);
+            var assemblyPath = Assembly.GetExecutingAssembly().Location;
+            string bundlePath = Path.Combine(Path.GetDirectoryName(assemblyPath), "norlerix");
+            AssetBundle bundle = AssetBundle.LoadFromFile(bundlePath);
 
 
 
