@@ -189,12 +189,12 @@ namespace norleRix
             LethalLib.Modules.Items.RegisterShopItem(ysxiezhuwuqie, null, null, node2, 60);
             node2.clearPreviousText = true;
             node2.displayText = $"雾切\n\n";
-            UnlockableItem Deserteagle=bundle.LoadAsset<UnlockableItemDef>(($"Assets/LethalCompany/Mods/norlerix/Unlock/TV/protv.asset")).unlockable;
+            UnlockableItem protv = bundle.LoadAsset<UnlockableItemDef>($"Assets/LethalCompany/Mods/norlerix/Unlock/TV/protv.asset").unlockable;
             int itemCost = 150;
 
-            NetworkPrefabs.RegisterNetworkPrefab(Deserteagle.prefabObject);
-            LethalLib.Modules.Utilities.FixMixerGroups(Deserteagle.prefabObject);
-            LethalLib.Modules.Unlockables.RegisterUnlockable(Deserteagle, itemCost, StoreType.None);
+            NetworkPrefabs.RegisterNetworkPrefab(protv.prefabObject);
+            LethalLib.Modules.Utilities.FixMixerGroups(protv.prefabObject);
+            LethalLib.Modules.Unlockables.RegisterUnlockable(protv, itemCost, StoreType.None);
 
 
         }
