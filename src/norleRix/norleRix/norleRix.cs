@@ -181,12 +181,12 @@ namespace norleRix
             node1.clearPreviousText = true;
             node1.displayText = $"咸鱼\n\n";
             //小卖部雾切
-            Item ysxiezhuwuqie = bundle.LoadAsset<Item>($"Assets/LethalCompany/Mods/norlerix/shop/yswuqiewuqi.asset");
-            NetworkPrefabs.RegisterNetworkPrefab(ysxiezhuwuqie.spawnPrefab);
-            LethalLib.Modules.Utilities.FixMixerGroups(ysxiezhuwuqie.spawnPrefab);
+            Item yswuqiewuqi = bundle.LoadAsset<Item>($"Assets/LethalCompany/Mods/norlerix/shop/yswuqiewuqi.asset");
+            NetworkPrefabs.RegisterNetworkPrefab(yswuqiewuqi.spawnPrefab);
+            LethalLib.Modules.Utilities.FixMixerGroups(yswuqiewuqi.spawnPrefab);
 
             TerminalNode node2 = ScriptableObject.CreateInstance<TerminalNode>();
-            LethalLib.Modules.Items.RegisterShopItem(ysxiezhuwuqie, null, null, node2, 60);
+            LethalLib.Modules.Items.RegisterShopItem(yswuqiewuqi, null, null, node2, 60);
             node2.clearPreviousText = true;
             node2.displayText = $"雾切\n\n";
             UnlockableItem protv = bundle.LoadAsset<UnlockableItemDef>($"Assets/LethalCompany/Mods/norlerix/Unlock/TV/protv.asset").unlockable;
