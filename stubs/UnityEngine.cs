@@ -39,10 +39,6 @@ namespace UnityEngine
         }
     }
 
-    public static class Mathf
-    {
-    }
-
     public class AssetBundle : Object
     {
         private HashSet<string> assetPaths;

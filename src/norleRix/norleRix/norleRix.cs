@@ -6,8 +6,6 @@ using System.IO;
 using System.Reflection;
 using BepInEx.Configuration;
 using LethalLib.Modules;
-using static UnityEngine.Mathf;
-using norleRix;
 using LethalLib.Extras;
 
 namespace norleRix
